@@ -114,8 +114,8 @@ namespace MovingPanel
             this.Name = "Form1";
             this.Text = "Form1";
             this.Load += new System.EventHandler(this.Form1_Load);
-            this.Resize += new System.EventHandler(this.Form1_Resize);
             this.ResumeLayout(false);
+            this.Resize += new System.EventHandler(this.Form1_Resize);
         }
     }
 }
