@@ -13,7 +13,6 @@ namespace MovingPanel
             Right
         }
 
-        [StructLayout(LayoutKind.Sequential)]
         private struct APPBARDATA
         {
             public int cbSize;

@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Awesomium.Windows.Forms;
 using MovingPanel;
@@ -12,7 +14,6 @@ public class Form1Tests
         Settings.Default.width = width;
         Settings.Default.height = height;
         Settings.Default.LeftSide = leftSide;
-        Settings.Default.Fixed = true;
         return new Form1();
     }
 
@@ -52,5 +53,17 @@ public class Form1Tests
             form.Show();
             Assert.Equal(new Rectangle(area.Right - 250, area.Top, 250, 500), form.Bounds);
         }
+    }
+
+    [Fact]
+    public void LogoutRunsThePagesLogout()
+    {
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        using (Form1 form = Start(250, 500, true))
+        {
+            form.Logout();
+        }
+        Assert.Contains("window.logout();", output.ToString());
     }
 }
