@@ -31,7 +31,7 @@ namespace MovingPanel
 
         private APPBARDATA appBar;
 
-        public EStartLocation StartLoction { get; set; }
+        public EStartLocation StartLocation { get; set; }
 
         public void Register()
         {
@@ -40,7 +40,7 @@ namespace MovingPanel
             abd.hWnd = this.Handle;
             SHAppBarMessage(ABM_NEW, ref abd);
             Rectangle area = Screen.FromControl(this).WorkingArea;
-            bool onLeft = this.StartLoction == EStartLocation.Left;
+            bool onLeft = this.StartLocation == EStartLocation.Left;
             abd.uEdge = onLeft ? ABE_LEFT : ABE_RIGHT;
             abd.left = onLeft ? area.Left : area.Right - this.Width;
             abd.top = area.Top;

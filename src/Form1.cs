@@ -24,7 +24,7 @@ namespace MovingPanel
             InitializeComponent();
             this.webControl1 = new Awesomium.Windows.Forms.WebControl();
             this.Controls.Add(this.webControl1);
-            this.StartLoction = CMovingForm.EStartLocation.Left;
+            this.StartLocation = CMovingForm.EStartLocation.Left;
             this.BackColor = Color.FromArgb(237, 237, 239);
             Rectangle r = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea;
             int w = Settings.Default.width;
@@ -50,7 +50,7 @@ namespace MovingPanel
 
             if (!Settings.Default.LeftSide)
             {
-                this.StartLoction = CMovingForm.EStartLocation.Right;
+                this.StartLocation = CMovingForm.EStartLocation.Right;
             }
 
             var appPath = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
